@@ -1,0 +1,8 @@
+namespace MP3Suite.Common.Logging
+{
+    public enum LogSeverity
+    {
+        Info,
+        Error
+    }
+}
