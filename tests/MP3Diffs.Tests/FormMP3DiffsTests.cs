@@ -110,7 +110,7 @@ namespace MP3Diffs.Tests
             OnForm(form =>
             {
                 Load(form, "ButtonLoadLeftFile", Write("left.txt", Song("a", "a", "a")));
-                Answer(null, () => Get<Button>(form, "ButtonCompare").PerformClick());
+                Answer(null, Get<Button>(form, "ButtonCompare").PerformClick);
 
                 Assert.Equal(new[] { "Please select a file for left and right to compare" }, glMessages);
                 Assert.Equal("Line Count: 1", Get<Label>(form, "LabelLeftCount").Text);
@@ -125,7 +125,7 @@ namespace MP3Diffs.Tests
             {
                 Get<RichTextBox>(form, "RichTextBoxLeftFile").Text = "left pane";
                 Get<RichTextBox>(form, "RichTextBoxRightFile").Text = "right pane";
-                Answer(sFile, () => Get<ToolStripMenuItem>(form, "ToolStripMenuItemSaveResults").PerformClick());
+                Answer(sFile, Get<ToolStripMenuItem>(form, "ToolStripMenuItemSaveResults").PerformClick);
             });
 
             Assert.Equal(new[] { "Results saved successfully." }, glMessages);
@@ -149,7 +149,7 @@ namespace MP3Diffs.Tests
             {
                 OnForm(form =>
                 {
-                    Answer(sFile, () => Get<ToolStripMenuItem>(form, "openResultsToolStripMenuItem").PerformClick());
+                    Answer(sFile, Get<ToolStripMenuItem>(form, "openResultsToolStripMenuItem").PerformClick);
                     Pump(() => File.Exists(sShown) && File.ReadAllText(sShown).Contains("=== Left Side Results ==="));
                 });
             }
