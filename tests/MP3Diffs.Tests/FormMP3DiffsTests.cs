@@ -344,6 +344,7 @@ namespace MP3Diffs.Tests
                     }
 
                     name.Text = file;
+                    // Clicked after this tick, so that a box the dialog opens is seen by the next one
                     dialog.BeginInvoke(new Action(controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick));
                 }
             };
