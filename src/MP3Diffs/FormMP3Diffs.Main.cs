@@ -241,6 +241,12 @@ namespace MP3Diffs
             return parts[6] + "|" + parts[9] + "|" + parts[1] + "|" + parts[3];
         }
 
+        // A field of a split line, or empty where the line is too short to hold it
+        private static string GetField(string[] parts, int index)
+        {
+            return index < parts.Length ? parts[index] : string.Empty;
+        }
+
         private void AppendHighlighted(RichTextBox rtb, string text, Color highlightColor)
         {
             int start = rtb.TextLength;
@@ -300,8 +306,8 @@ namespace MP3Diffs
                                 var mismatchedFields = new List<string>();
                                 if (!left[5].Equals(rightParts[5], StringComparison.OrdinalIgnoreCase)) mismatchedFields.Add("Title");
                                 if (!left[7].Equals(rightParts[7], StringComparison.OrdinalIgnoreCase)) mismatchedFields.Add("Genre");
-                                if (!left[13].Equals(rightParts[13], StringComparison.OrdinalIgnoreCase)) mismatchedFields.Add("Year");
-                                if (!left[16].Equals(rightParts[16], StringComparison.OrdinalIgnoreCase)) mismatchedFields.Add("Duration");
+                                if (!GetField(left, 13).Equals(GetField(rightParts, 13), StringComparison.OrdinalIgnoreCase)) mismatchedFields.Add("Year");
+                                if (!GetField(left, 16).Equals(GetField(rightParts, 16), StringComparison.OrdinalIgnoreCase)) mismatchedFields.Add("Duration");
 
                                 if (mismatchedFields.Count > 0)
                                 {
@@ -390,13 +396,13 @@ namespace MP3Diffs
                             var aParts = a.Split('|');
                             var bParts = b.Split('|');
 
-                            int yearCmp = string.Compare(aParts[6], bParts[6], StringComparison.OrdinalIgnoreCase);
+                            int yearCmp = string.Compare(GetField(aParts, 6), GetField(bParts, 6), StringComparison.OrdinalIgnoreCase);
                             if (yearCmp != 0) return yearCmp;
 
-                            int genreCmp = string.Compare(aParts[9], bParts[9], StringComparison.OrdinalIgnoreCase);
+                            int genreCmp = string.Compare(GetField(aParts, 9), GetField(bParts, 9), StringComparison.OrdinalIgnoreCase);
                             if (genreCmp != 0) return genreCmp;
 
-                            return string.Compare(aParts[1], bParts[1], StringComparison.OrdinalIgnoreCase);
+                            return string.Compare(GetField(aParts, 1), GetField(bParts, 1), StringComparison.OrdinalIgnoreCase);
                         });
                     });
 
@@ -428,13 +434,13 @@ namespace MP3Diffs
                             var aParts = a.Split('|');
                             var bParts = b.Split('|');
 
-                            int yearCmp = string.Compare(aParts[6], bParts[6], StringComparison.OrdinalIgnoreCase);
+                            int yearCmp = string.Compare(GetField(aParts, 6), GetField(bParts, 6), StringComparison.OrdinalIgnoreCase);
                             if (yearCmp != 0) return yearCmp;
 
-                            int genreCmp = string.Compare(aParts[9], bParts[9], StringComparison.OrdinalIgnoreCase);
+                            int genreCmp = string.Compare(GetField(aParts, 9), GetField(bParts, 9), StringComparison.OrdinalIgnoreCase);
                             if (genreCmp != 0) return genreCmp;
 
-                            return string.Compare(aParts[1], bParts[1], StringComparison.OrdinalIgnoreCase);
+                            return string.Compare(GetField(aParts, 1), GetField(bParts, 1), StringComparison.OrdinalIgnoreCase);
                         });
                     });
 

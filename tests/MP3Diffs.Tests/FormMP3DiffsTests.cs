@@ -69,15 +69,16 @@ namespace MP3Diffs.Tests
             string[] saLines = { Song("b", "a", "a"), Song("a", "b", "a"), Song("a", "a", "b"), Song("a", "a", "a") };
             OnForm(form =>
             {
-                Load(form, "ButtonLoadLeftFile", Write("left.txt", saLines));
-                Load(form, "ButtonLoadRightFile", Write("right.txt", saLines[0]));
+                // A blank or short line sorts as if its missing fields were empty
+                Load(form, "ButtonLoadLeftFile", Write("left.txt", saLines.Concat(new[] { "" }).ToArray()));
+                Load(form, "ButtonLoadRightFile", Write("right.txt", saLines[0], "Artist|Title"));
 
-                Assert.Equal(new[] { saLines[3], saLines[2], saLines[1], saLines[0] }, Get<RichTextBox>(form, "RichTextBoxLeftFile").Lines);
-                Assert.Equal(new[] { saLines[0] }, Get<RichTextBox>(form, "RichTextBoxRightFile").Lines);
+                Assert.Equal(new[] { "", saLines[3], saLines[2], saLines[1], saLines[0] }, Get<RichTextBox>(form, "RichTextBoxLeftFile").Lines);
+                Assert.Equal(new[] { "Artist|Title", saLines[0] }, Get<RichTextBox>(form, "RichTextBoxRightFile").Lines);
                 Assert.Equal("Left File: left.txt", Get<Label>(form, "LabelLeftFile").Text);
                 Assert.Equal("Right File: right.txt", Get<Label>(form, "LabelRightFile").Text);
-                Assert.Equal("Line Count: 4", Get<Label>(form, "LabelLeftCount").Text);
-                Assert.Equal("Line Count: 1", Get<Label>(form, "LabelRightCount").Text);
+                Assert.Equal("Line Count: 5", Get<Label>(form, "LabelLeftCount").Text);
+                Assert.Equal("Line Count: 2", Get<Label>(form, "LabelRightCount").Text);
                 Assert.Equal("left.txt loaded.; right.txt loaded.", Get<ToolStripStatusLabel>(form, "ToolStripStatusLabelMain").Text);
             });
         }
@@ -252,22 +253,25 @@ namespace MP3Diffs.Tests
         #region Comparison Rules
 
         [Fact]
-        public void CompareRules_SameSongsSilent_EachLeftDuplicateCompared_CaseIgnored()
+        public void CompareRules_SameSongsSilent_EachLeftDuplicateCompared_CaseIgnored_MissingFieldsEmpty()
         {
             string sSame = Song("s", "s", "s");
             string sRight = Song("k", "k", "k", "Title", "Rock", "1999");
             string sLeftGenre = Song("k", "k", "k", "Title", "Pop", "1999");
             string sLeftYear = Song("k", "k", "k", "Title", "Rock", "2000");
+            // Ten fields: no Year (13) or Duration (16) on either side
+            string sShortLeft = "0|t|2|3|4|Short|t|Rock|8|t";
+            string sShortRight = "0|t|2|3|4|SHORT|t|Pop|8|t";
             OnForm(form =>
             {
                 typeof(FormMP3Diffs).GetMethod("CompareCollections", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[]
                 {
-                    new[] { sSame, sLeftGenre, sLeftYear, Song("c", "c", "c", "Hello") },
-                    new[] { sSame, sRight, Song("c", "c", "c", "HELLO") }
+                    new[] { sSame, sLeftGenre, sLeftYear, Song("c", "c", "c", "Hello"), sShortLeft },
+                    new[] { sSame, sRight, Song("c", "c", "c", "HELLO"), sShortRight }
                 });
 
-                Assert.Equal(new[] { "[Mismatch: Genre] " + sLeftGenre, "[Mismatch: Year] " + sLeftYear, "" }, Get<RichTextBox>(form, "RichTextBoxLeftFile").Lines);
-                Assert.Equal(new[] { "[Mismatch: Genre] " + sRight, "[Mismatch: Year] " + sRight, "" }, Get<RichTextBox>(form, "RichTextBoxRightFile").Lines);
+                Assert.Equal(new[] { "[Mismatch: Genre] " + sLeftGenre, "[Mismatch: Year] " + sLeftYear, "[Mismatch: Genre] " + sShortLeft, "" }, Get<RichTextBox>(form, "RichTextBoxLeftFile").Lines);
+                Assert.Equal(new[] { "[Mismatch: Genre] " + sRight, "[Mismatch: Year] " + sRight, "[Mismatch: Genre] " + sShortRight, "" }, Get<RichTextBox>(form, "RichTextBoxRightFile").Lines);
             });
         }
 
