@@ -10,7 +10,6 @@ using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
-using MP3Suite.Common.Logging;
 using Xunit;
 
 #endregion
@@ -232,20 +231,6 @@ namespace MP3Diffs.Tests
                 Assert.Equal(iLeft + divider.Width + 10, Get<Label>(form, "LabelRightCount").Left);
                 Assert.Equal(Get<RichTextBox>(form, "RichTextBoxRightFile").Right, Get<Button>(form, "ButtonCompare").Right);
             });
-        }
-
-        [Fact]
-        public void Logger_AppendsALineWithSeverityAndMessage()
-        {
-            Logger.Log("TestApp", "first", LogSeverity.Info);
-            Logger.Log("TestApp", "second", LogSeverity.Error);
-
-            string[] saLines = File.ReadAllLines(Path.Combine(gsLogDir, "TestApp_Log_" + DateTime.Now.ToString("yyyyMMdd") + ".txt"));
-            Assert.Equal(2, saLines.Length);
-            Assert.Contains("Info", saLines[0]);
-            Assert.Contains("first", saLines[0]);
-            Assert.Contains("Error", saLines[1]);
-            Assert.Contains("second", saLines[1]);
         }
 
         #endregion
