@@ -396,11 +396,11 @@ namespace MP3Diffs
                             var aParts = a.Split('|');
                             var bParts = b.Split('|');
 
-                            int yearCmp = string.Compare(GetField(aParts, 6), GetField(bParts, 6), StringComparison.OrdinalIgnoreCase);
-                            if (yearCmp != 0) return yearCmp;
+                            int primaryCmp = string.Compare(GetField(aParts, 6), GetField(bParts, 6), StringComparison.OrdinalIgnoreCase);
+                            if (primaryCmp != 0) return primaryCmp;
 
-                            int genreCmp = string.Compare(GetField(aParts, 9), GetField(bParts, 9), StringComparison.OrdinalIgnoreCase);
-                            if (genreCmp != 0) return genreCmp;
+                            int secondaryCmp = string.Compare(GetField(aParts, 9), GetField(bParts, 9), StringComparison.OrdinalIgnoreCase);
+                            if (secondaryCmp != 0) return secondaryCmp;
 
                             return string.Compare(GetField(aParts, 1), GetField(bParts, 1), StringComparison.OrdinalIgnoreCase);
                         });
@@ -434,11 +434,11 @@ namespace MP3Diffs
                             var aParts = a.Split('|');
                             var bParts = b.Split('|');
 
-                            int yearCmp = string.Compare(GetField(aParts, 6), GetField(bParts, 6), StringComparison.OrdinalIgnoreCase);
-                            if (yearCmp != 0) return yearCmp;
+                            int primaryCmp = string.Compare(GetField(aParts, 6), GetField(bParts, 6), StringComparison.OrdinalIgnoreCase);
+                            if (primaryCmp != 0) return primaryCmp;
 
-                            int genreCmp = string.Compare(GetField(aParts, 9), GetField(bParts, 9), StringComparison.OrdinalIgnoreCase);
-                            if (genreCmp != 0) return genreCmp;
+                            int secondaryCmp = string.Compare(GetField(aParts, 9), GetField(bParts, 9), StringComparison.OrdinalIgnoreCase);
+                            if (secondaryCmp != 0) return secondaryCmp;
 
                             return string.Compare(GetField(aParts, 1), GetField(bParts, 1), StringComparison.OrdinalIgnoreCase);
                         });
