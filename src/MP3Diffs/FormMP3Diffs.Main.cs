@@ -259,7 +259,7 @@ namespace MP3Diffs
             rtb.SelectionLength = 0;
         }
 
-        private void CompareCollections(string[] gsaLines1, string[] gsaLines2)
+        private void CompareCollections(string[] saLeftLines, string[] saRightLines)
         {
             Cursor current = Cursor.Current;
 
@@ -272,7 +272,7 @@ namespace MP3Diffs
 
             try
             {
-                foreach (var line in gsaLines1)
+                foreach (var line in saLeftLines)
                 {
                     string[] parts = line.Split('|');
                     if (parts.Length >= 10)
@@ -288,7 +288,7 @@ namespace MP3Diffs
                 }
 
                 // --- Compare right file to left and detect right-only songs ---
-                foreach (var line in gsaLines2)
+                foreach (var line in saRightLines)
                 {
                     string[] rightParts = line.Split('|');
                     if (rightParts.Length >= 10)
@@ -324,8 +324,8 @@ namespace MP3Diffs
                 }
 
                 // --- Detect left-only songs ---
-                var setRightSongs = new HashSet<string>(gsaLines2.Select(line => GetSongKey(line)));
-                foreach (var line in gsaLines1)
+                var setRightSongs = new HashSet<string>(saRightLines.Select(line => GetSongKey(line)));
+                foreach (var line in saLeftLines)
                 {
                     string key = GetSongKey(line);
                     if (!setRightSongs.Contains(key))
