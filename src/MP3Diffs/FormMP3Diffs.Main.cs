@@ -62,8 +62,8 @@ namespace MP3Diffs
                 UpdateLayout();
             };
 
-            ToolTip t = new ToolTip();
-            t.SetToolTip(gpDivider, "Drag to resize panels\nDouble-click to center");
+            ToolTip dividerToolTip = new ToolTip();
+            dividerToolTip.SetToolTip(gpDivider, "Drag to resize panels\nDouble-click to center");
             gpDivider.MouseEnter += (s, e) => { gpDivider.BackColor = Color.DodgerBlue; };
             gpDivider.MouseLeave += (s, e) => { gpDivider.BackColor = Color.LightSteelBlue; };
 
