@@ -208,8 +208,7 @@ namespace MP3Diffs
             int leftStart = this.RichTextBoxLeftFile.Left;
             this.ButtonLoadLeftFile.Location = new Point(leftStart, topY + yOffset);
 
-            int gap = 10; // small fixed gap between buttons
-            this.ButtonLoadRightFile.Location = new Point(this.ButtonLoadLeftFile.Right + gap, topY + yOffset);
+            this.ButtonLoadRightFile.Location = new Point(this.ButtonLoadLeftFile.Right + giGap, topY + yOffset);
 
             this.ButtonCompare.Location = new Point(this.RichTextBoxRightFile.Right - this.ButtonCompare.Width, topY + yOffset);
 
