@@ -40,7 +40,7 @@ namespace MP3Diffs
         private ToolStripMenuItem ToolStripMenuItemOpenLog;
         private ToolStripMenuItem ToolStripMenuItemOpenLogFolder;
         private ToolStripMenuItem openResultsToolStripMenuItem;
-        private ToolStripMenuItem dToolStripMenuItem;
+        private ToolStripMenuItem documentationToolStripMenuItem;
         private ToolStripMenuItem openPDFToolStripMenuItem;
         private Label LabelLeftCount;
         private Label LabelRightCount;
@@ -79,7 +79,7 @@ namespace MP3Diffs
             openResultsToolStripMenuItem = new ToolStripMenuItem();
             ToolStripMenuItemExit = new ToolStripMenuItem();
             ToolStripMenuItemHelp = new ToolStripMenuItem();
-            dToolStripMenuItem = new ToolStripMenuItem();
+            documentationToolStripMenuItem = new ToolStripMenuItem();
             openPDFToolStripMenuItem = new ToolStripMenuItem();
             ToolStripMenuItemOpenLog = new ToolStripMenuItem();
             ToolStripMenuItemOpenLogFolder = new ToolStripMenuItem();
@@ -147,20 +147,20 @@ namespace MP3Diffs
             // 
             // ToolStripMenuItemHelp
             // 
-            ToolStripMenuItemHelp.DropDownItems.AddRange(new ToolStripItem[] { dToolStripMenuItem, ToolStripMenuItemOpenLog, ToolStripMenuItemOpenLogFolder, ToolStripMenuItemAbout });
+            ToolStripMenuItemHelp.DropDownItems.AddRange(new ToolStripItem[] { documentationToolStripMenuItem, ToolStripMenuItemOpenLog, ToolStripMenuItemOpenLogFolder, ToolStripMenuItemAbout });
             ToolStripMenuItemHelp.Font = new Font("Segoe UI", 12F);
             ToolStripMenuItemHelp.ForeColor = Color.FromArgb(44, 82, 114);
             ToolStripMenuItemHelp.Name = "ToolStripMenuItemHelp";
             ToolStripMenuItemHelp.Size = new Size(67, 32);
             ToolStripMenuItemHelp.Text = "Help";
             // 
-            // dToolStripMenuItem
+            // documentationToolStripMenuItem
             // 
-            dToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { openPDFToolStripMenuItem });
-            dToolStripMenuItem.ForeColor = Color.FromArgb(44, 82, 114);
-            dToolStripMenuItem.Name = "dToolStripMenuItem";
-            dToolStripMenuItem.Size = new Size(245, 32);
-            dToolStripMenuItem.Text = "Documentation";
+            documentationToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { openPDFToolStripMenuItem });
+            documentationToolStripMenuItem.ForeColor = Color.FromArgb(44, 82, 114);
+            documentationToolStripMenuItem.Name = "documentationToolStripMenuItem";
+            documentationToolStripMenuItem.Size = new Size(245, 32);
+            documentationToolStripMenuItem.Text = "Documentation";
             // 
             // openPDFToolStripMenuItem
             // 
